@@ -1,0 +1,6 @@
+public enum AdroidActivityResultCodes
+{
+    RESULT_OK = -1,
+    RESULT_CANCELED = 0,
+    RESULT_FIRST_USER = 1,
+}

@@ -1,0 +1,9 @@
+public enum AndroidDialogResult
+{
+    YES,
+    NO,
+    RATED,
+    REMIND,
+    DECLINED,
+    CLOSED,
+}
