@@ -168,11 +168,12 @@ public class AnimationManager : MonoBehaviour {
 
     }
 
+    int nb = 1;
+
     public void Fun()
     {
 
         state = "win";
-        int nb = 1;
         end = true;
         if (!onetime)
         {
@@ -235,6 +236,7 @@ public class AnimationManager : MonoBehaviour {
     public void atk()
     {
         state = "atk";
+        onetime = true;
         aninme.Play("Base Layer.jump");
         if (aninme.GetCurrentAnimatorStateInfo(0).normalizedTime % 1 > 0.77f)
         {

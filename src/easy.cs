@@ -228,7 +228,7 @@ public class easy : MonoBehaviour {
            
         }
             else
-            if(en.state == "service")
+            if(en.state == "Service")
         {
              reachTime  =3;
            

@@ -127,6 +127,21 @@ public class menuoption : MonoBehaviour {
         }
 
     }
+    void OnEnable()
+    {
+        EasyTouch.On_TouchStart += On_TouchStart;
+    }
+
+    void OnDisable()
+    {
+        EasyTouch.On_TouchStart -= On_TouchStart;
+    }
+
+    void OnDestroy()
+    {
+        EasyTouch.On_TouchStart -= On_TouchStart;
+    }
+
      IEnumerator wait()
     {
         yield return new WaitForSeconds(1);
