@@ -106,7 +106,7 @@ public class easy : MonoBehaviour {
                 {
                     son_sifflet.Play();
                     score2++;
-                    service_team = 1;
+                    service_team = 2;
                     StartCoroutine(texto("out"));
 
                     resest = true;
@@ -116,7 +116,7 @@ public class easy : MonoBehaviour {
                     if (other.transform.gameObject.name == "out2")
                     {
                         score1++;
-                        service_team = 2;
+                        service_team = 1;
                         StartCoroutine(texto("out"));
                         son_sifflet.Play();
                         resest = true;
@@ -135,7 +135,7 @@ public class easy : MonoBehaviour {
                             else if (last_team_hit == 2)
                             {
                                 score1++;
-                                service_team = 2;
+                                service_team = 1;
                             }
                             StartCoroutine(texto("Fault"));
                             resest = true;
@@ -212,6 +212,7 @@ public class easy : MonoBehaviour {
     {
         foreach (AnimationManager a in objplayer)
         {
+            a.onetime = false;
             a.animationState = new AnimationManager.AnimationHandle(a.Fun);
 
         }

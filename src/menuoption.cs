@@ -10,7 +10,7 @@ public class menuoption : MonoBehaviour {
     private GameObject bt_start;
     private GameObject image;
 
-    public bool ready = true;
+    public bool ready = false;
     public bool create = true;
 
     private void Start()

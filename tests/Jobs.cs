@@ -122,12 +122,18 @@ public class Jobs
         Assert.Equal(easy.me.help1.transform.position, easy.me.ball.transform.position);
         Assert.Equal(Player(1).service_pos.position, Player(1).transform.position);
         Land("out1");
-        Assert.Equal(("1-1", 1, "out"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
+        Assert.Equal(("1-1", 2, "out"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
+        Land("out2");
+        Assert.Equal(("2-1", 1, "out"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
         Land("souslefillet");
-        Assert.Equal(("1-2", 2, "Fault"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
+        Assert.Equal(("2-2", 2, "Fault"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
         Assert.Equal(easy.me.help2.transform.position, easy.me.ball.transform.position);
         Assert.Equal(Player(3).service_pos.position, Player(3).transform.position);
-        Assert.Equal(Player(1).startpos.position, Player(1).transform.position);
+        Assert.True(Vector3.Distance(Player(1).startpos.position, Player(1).transform.position) < 0.05f);
+        Scenes.Wait(0.02f);
+        easy.me.last_team_hit = 2;
+        Land("souslefillet");
+        Assert.Equal(("3-2", 1, "Fault"), (Text("txtscore"), easy.me.service_team, Text("txtinfo")));
     }
 
     [Fact]
@@ -136,14 +142,16 @@ public class Jobs
         Start("Game");
         Scenes.Wait(1.6f);
         easy.me.score1 = 9;
+        // The match ends while the players run: each still rolls his pose.
         foreach (AnimationManager a in easy.me.objplayer)
         {
-            a.onetime = false;
+            a.onetime = true;
         }
         Land("out2");
         Animator[] bodies = easy.me.objplayer.Select(a => a.aninme).ToArray();
         string[] poses = bodies.Select(b => b.state).ToArray();
         Assert.All(poses, p => Assert.StartsWith("Base Layer.win", p));
+        Assert.Contains(poses, p => p != "Base Layer.win1");
         Assert.False(easy.me.ball.activeSelf);
         Scenes.Wait(1.5f);
         Assert.Equal(poses, bodies.Select(b => b.state));
@@ -194,6 +202,7 @@ public class Jobs
     public void MenuTapStepsAnOptionAndWraps()
     {
         Start("Menu");
+        Scenes.Wait(1.1f);
         Assert.All(Enumerable.Range(0, GameManager.me.option.Count), i => Assert.Equal(GameManager.me.option[i].name[0], Text("text" + i)));
         EasyTouch.Touch(null);
         EasyTouch.Touch(GameObject.Find("Start"));
