@@ -130,6 +130,7 @@ public class Jobs
         Assert.Equal(easy.me.help2.transform.position, easy.me.ball.transform.position);
         Assert.Equal(Player(3).service_pos.position, Player(3).transform.position);
         Assert.True(Vector3.Distance(Player(1).startpos.position, Player(1).transform.position) < 0.05f);
+        // A frame over the server, so that the ball enters the net's box anew.
         Scenes.Wait(0.02f);
         easy.me.last_team_hit = 2;
         Land("souslefillet");
