@@ -258,10 +258,10 @@ public class AnimationManager : MonoBehaviour {
         float ang = Vector3.Angle(dir, this.transform.forward);
 
         Vector3 target_pos = target.transform.position;
-        Vector3 Move_pos = transform.position;
+        Vector3 own_pos = transform.position;
 
-        Move_pos.y = 0;
-        float dist = Vector3.Distance(target_pos, Move_pos);
+        own_pos.y = 0;
+        float dist = Vector3.Distance(target_pos, own_pos);
         
         if(name=="john")
         txt.Text = ang.ToString();

@@ -201,9 +201,9 @@ public class easy : MonoBehaviour {
 
 
     }
-    IEnumerator texto(string tt)
+    IEnumerator texto(string text)
     {
-        txtinfo.Text = tt; 
+        txtinfo.Text = text; 
         yield return new WaitForSeconds(0.5f);
         txtinfo.Text = string.Empty;
 
@@ -219,17 +219,17 @@ public class easy : MonoBehaviour {
     }
     public void change(GameObject root)
     {
-        AnimationManager en = root.GetComponent<AnimationManager>();
+        AnimationManager hitter = root.GetComponent<AnimationManager>();
         son_ball[Random.Range(0, son_ball.Length)].Play();
-        Debug.Log(root.name + "change" + en.state);
-        last_team_hit = en.team;
-        if (en.state == "pass")
+        Debug.Log(root.name + "change" + hitter.state);
+        last_team_hit = hitter.team;
+        if (hitter.state == "pass")
         {
             reachTime  =1.5f;
            
         }
             else
-            if(en.state == "Service")
+            if(hitter.state == "Service")
         {
              reachTime  =3;
            
@@ -237,7 +237,7 @@ public class easy : MonoBehaviour {
         }
         else
         
-        if(en.state == "atk")
+        if(hitter.state == "atk")
         {
              reachTime  =1.5f;
             
@@ -251,13 +251,13 @@ public class easy : MonoBehaviour {
         }
 
               
-          if (en.team == 1)
+          if (hitter.team == 1)
         {
             // equipe en visé
    
-            if (en.state == "pass")
+            if (hitter.state == "pass")
             {
-                Target.transform.position = randompos_around_player(en.partenaire.gameObject);
+                Target.transform.position = randompos_around_player(hitter.partenaire.gameObject);
                 IA();
             }
             else
@@ -270,13 +270,13 @@ public class easy : MonoBehaviour {
         }
         else
         {
-            if (en.team == 2)
+            if (hitter.team == 2)
             {
                 // equipe en visé
 
-                if (en.state == "pass")
+                if (hitter.state == "pass")
                 {
-                    Target.transform.position = randompos_around_player(en.partenaire.gameObject);
+                    Target.transform.position = randompos_around_player(hitter.partenaire.gameObject);
                     IA();
                 }
                 else
@@ -299,20 +299,20 @@ public class easy : MonoBehaviour {
             {
                 a.target = a.startpos.gameObject;
             }
-               AnimationManager a2 = proche(objteam2, Target.transform.position);
-                a2.target = Target;
-                a2.partenaire.GetComponent<AnimationManager>().target = a2.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
-                a2.animationState = new AnimationManager.AnimationHandle(a2.Move);
+               AnimationManager nearest = proche(objteam2, Target.transform.position);
+                nearest.target = Target;
+                nearest.partenaire.GetComponent<AnimationManager>().target = nearest.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
+                nearest.animationState = new AnimationManager.AnimationHandle(nearest.Move);
           
         }
         else
         {
             if (Target.transform.position.z < -1)
             {
-                AnimationManager a2 = proche(objteam1, Target.transform.position);
-                a2.target = Target;
-                a2.partenaire.GetComponent<AnimationManager>().target = a2.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
-                a2.animationState = new AnimationManager.AnimationHandle(a2.Move);
+                AnimationManager nearest = proche(objteam1, Target.transform.position);
+                nearest.target = Target;
+                nearest.partenaire.GetComponent<AnimationManager>().target = nearest.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
+                nearest.animationState = new AnimationManager.AnimationHandle(nearest.Move);
                
                 foreach (AnimationManager a in objteam2)
                 {

@@ -22,18 +22,18 @@ public class menuoption : MonoBehaviour {
             GameObject.Find("text" + a).GetComponent<EasyFontTextMesh>().Text = "" + GameManager.me.option[a].name[GameManager.me.option[a].active];
         }
         }
-    private void refresh(int me)
+    private void refresh(int index)
     {
-        if (GameManager.me.option[me].name.Count - 1 == GameManager.me.option[me].active)
+        if (GameManager.me.option[index].name.Count - 1 == GameManager.me.option[index].active)
         {
-            GameManager.me.option[me].active = 0;
+            GameManager.me.option[index].active = 0;
         }
         else
         {
-            GameManager.me.option[me].active++;
+            GameManager.me.option[index].active++;
         }
 
-        GameObject.Find("text" + me).GetComponent<EasyFontTextMesh>().Text = "" + GameManager.me.option[me].name[GameManager.me.option[me].active];
+        GameObject.Find("text" + index).GetComponent<EasyFontTextMesh>().Text = "" + GameManager.me.option[index].name[GameManager.me.option[index].active];
     }
 
     private void On_TouchStart(Gesture gesture)
