@@ -213,7 +213,7 @@ public class easy : MonoBehaviour {
         foreach (AnimationManager a in objplayer)
         {
             a.onetime = false;
-            a.animationState = new AnimationManager.AnimationHandle(a.Fun);
+            a.animationState = a.Fun;
 
         }
     }
@@ -301,8 +301,8 @@ public class easy : MonoBehaviour {
             }
                AnimationManager nearest = proche(objteam2, Target.transform.position);
                 nearest.target = Target;
-                nearest.partenaire.GetComponent<AnimationManager>().target = nearest.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
-                nearest.animationState = new AnimationManager.AnimationHandle(nearest.Move);
+                nearest.partenaire.target = nearest.partenaire.startpos.gameObject;
+                nearest.animationState = nearest.Move;
           
         }
         else
@@ -311,8 +311,8 @@ public class easy : MonoBehaviour {
             {
                 AnimationManager nearest = proche(objteam1, Target.transform.position);
                 nearest.target = Target;
-                nearest.partenaire.GetComponent<AnimationManager>().target = nearest.partenaire.GetComponent<AnimationManager>().startpos.gameObject;
-                nearest.animationState = new AnimationManager.AnimationHandle(nearest.Move);
+                nearest.partenaire.target = nearest.partenaire.startpos.gameObject;
+                nearest.animationState = nearest.Move;
                
                 foreach (AnimationManager a in objteam2)
                 {
@@ -465,7 +465,7 @@ void playsound()
                 {
                     AnimationManager person = proche(objteam1, ball.transform.position);
 
-                    person.animationState = new AnimationManager.AnimationHandle(person.Shoot);
+                    person.animationState = person.Shoot;
                     next_active(person);
 
                 }
@@ -474,20 +474,20 @@ void playsound()
                 {
 
                     AnimationManager person = proche(objteam1, ball.transform.position);
-                    person.animationState = new AnimationManager.AnimationHandle(person.atk);
+                    person.animationState = person.atk;
                     next_active(person);
                 }
                 if (gesture.swipe.ToString() == "Up")
                 {
                     AnimationManager person = proche(objteam1, ball.transform.position);
-                    person.animationState = new AnimationManager.AnimationHandle(person.pass);
+                    person.animationState = person.pass;
                     next_active(person);
 
                 }
                 if (gesture.swipe.ToString() == "Down")
                 {
                     AnimationManager person = proche(objteam1, ball.transform.position);
-                    person.animationState = new AnimationManager.AnimationHandle(person.def);
+                    person.animationState = person.def;
                     next_active(person);
 
                 }
@@ -501,26 +501,26 @@ void playsound()
                     if (gesture.swipe.ToString() == "Left")
                     {
                         AnimationManager person = proche(objteam1, ball.transform.position);
-                        person.animationState = new AnimationManager.AnimationHandle(person.Shoot);
+                        person.animationState = person.Shoot;
                         next_active(person);
                     }
 
                     if (gesture.swipe.ToString() == "Right")
                     {
                         AnimationManager person = proche(objteam1, ball.transform.position);
-                        person.animationState = new AnimationManager.AnimationHandle(person.atk);
+                        person.animationState = person.atk;
                         next_active(person);
                     }
                     if (gesture.swipe.ToString() == "Up")
                     {
                         AnimationManager person = proche(objteam1, ball.transform.position);
-                        person.animationState = new AnimationManager.AnimationHandle(person.pass);
+                        person.animationState = person.pass;
                         next_active(person);
                     }
                     if (gesture.swipe.ToString() == "Down")
                     {
                         AnimationManager person = proche(objteam1, ball.transform.position);
-                        person.animationState = new AnimationManager.AnimationHandle(person.def);
+                        person.animationState = person.def;
                         next_active(person);
                     }
 
@@ -535,7 +535,7 @@ void playsound()
                         if (gesture.swipe.ToString() == "Left")
                         {
                             AnimationManager person = proche(objteam2, ball.transform.position);
-                            person.animationState = new AnimationManager.AnimationHandle(person.Shoot);
+                            person.animationState = person.Shoot;
                             next_active(person);
 
                         }
@@ -544,20 +544,20 @@ void playsound()
                         {
 
                             AnimationManager person = proche(objteam2, ball.transform.position);
-                            person.animationState = new AnimationManager.AnimationHandle(person.atk);
+                            person.animationState = person.atk;
                             next_active(person);
                         }
                         if (gesture.swipe.ToString() == "Up")
                         {
                             AnimationManager person = proche(objteam2, ball.transform.position);
-                            person.animationState = new AnimationManager.AnimationHandle(person.pass);
+                            person.animationState = person.pass;
                             next_active(person);
 
                         }
                         if (gesture.swipe.ToString() == "Down")
                         {
                             AnimationManager person = proche(objteam2, ball.transform.position);
-                            person.animationState = new AnimationManager.AnimationHandle(person.def);
+                            person.animationState = person.def;
                             next_active(person);
 
                         }
@@ -678,8 +678,7 @@ void playsound()
 
         float RandomX = Random.Range(minX, maxX);
         float Randomz = Random.Range(minz, maxz);
-        Vector3 posi = new Vector3(RandomX, 0,Randomz);
-        return posi;
+        return new Vector3(RandomX, 0,Randomz);
     }
     public Vector3 randompos_around_player(GameObject area)
     {
