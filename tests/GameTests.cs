@@ -5,10 +5,10 @@ using Xunit;
 // The scene and the engine are global, as in Unity: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/PLAN.md, through the host's scenes and frames.
-public class Jobs
+// One test for each part of the game, through the host's scenes and frames.
+public class GameTests
 {
-    public Jobs()
+    public GameTests()
     {
         Random.InitState(1);
     }
